@@ -12,7 +12,7 @@ namespace Brimetia.Client.Picklists.Pages;
 
 [Authorize(Policy = "IsBrimetiaUser")]
 [Route("/picklist/{PicklistId}/report")]
-public partial class PicklistReportView
+public partial class PicklistReport
 {
     [Parameter]
     public string PicklistId { get; set; }

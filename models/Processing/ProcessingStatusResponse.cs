@@ -1,0 +1,7 @@
+namespace Brimetia.Models.Processing;
+
+public class ProcessingStatusResponse
+{
+    public Guid ProcessingStatusId { get; set; }
+    public string? Name { get; set; }
+}

@@ -1,0 +1,7 @@
+namespace Brimetia.Models.Records;
+
+public class RecordStatusResponse
+{
+    public Guid RecordStatusId { get; set; }
+    public string? Name { get; set; }
+}

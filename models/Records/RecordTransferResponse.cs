@@ -1,0 +1,7 @@
+namespace Brimetia.Models.Records;
+
+public class RecordTransferResponse
+{
+    public Guid RecordId { get; set; }
+    public Guid DestinationRecordId { get; set; }
+}

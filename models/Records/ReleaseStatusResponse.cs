@@ -1,0 +1,7 @@
+namespace Brimetia.Models.Records;
+
+public class ReleaseStatusResponse
+{
+    public Guid ReleaseStatusId { get; set; }
+    public string? Name { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Brimetia.Models.Records;
+
+public class RemoveOnHoldFlagRequest
+{
+    public Guid RecordId { get; set; }
+}

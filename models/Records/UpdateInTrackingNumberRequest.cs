@@ -1,0 +1,7 @@
+namespace Brimetia.Models.Records;
+
+public class UpdateInTrackingNumberRequest
+{
+    public Guid RecordId { get; set; }
+    public string? InTrackingNumber { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Brimetia.Models.Security.RoleManagement;
+
+public class RoleRequest
+{
+    public string? Name { get; set; }
+}

@@ -1,0 +1,7 @@
+namespace Brimetia.Models.Tenants;
+
+public class StateResponse
+{
+    public string? StateId { get; set; }
+    public string? Name { get; set; }
+}

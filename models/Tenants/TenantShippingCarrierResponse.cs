@@ -1,0 +1,6 @@
+namespace Brimetia.Models.Tenants;
+
+public class TenantShippingCarrierResponse
+{
+    public string? AccountNumber { get; set; }
+}

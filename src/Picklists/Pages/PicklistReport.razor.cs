@@ -12,7 +12,7 @@ namespace Brimetia.Client.Picklists.Pages;
 
 [Authorize(Policy = "IsBrimetiaUser")]
 [Route("/picklist/{PicklistId}/report")]
-public partial class PicklistReport
+public partial class PicklistReport : IAsyncDisposable
 {
     [Parameter]
     public string PicklistId { get; set; }
@@ -36,6 +36,8 @@ public partial class PicklistReport
     private IJSRuntime JSRuntime { get; set; }
 
     private ReportViewer ReportViewerRef { get; set; }
+
+    private DotNetObjectReference<PicklistReport> reportViewerRef;
 
     private string ServiceUrl { get; set; }
 
@@ -65,11 +67,13 @@ public partial class PicklistReport
         {
             IsLoading = true;
 
-            // A PicklistId that is not a GUID throws FormatException; the finally block still
-            // clears IsLoading.
-            PicklistDetails = await PicklistService.GetPicklistDetailsAsync(new Guid(PicklistId));
+            // A PicklistId that is not a GUID leaves PicklistDetails null, so the page shows
+            // "Picklist not found.".
+            PicklistDetails = Guid.TryParse(PicklistId, out var picklistId)
+                ? await PicklistService.GetPicklistDetailsAsync(picklistId)
+                : null;
 
-            var reportViewerRef = DotNetObjectReference.Create(this);
+            reportViewerRef = DotNetObjectReference.Create(this);
             // Lets script code call the JSInvokable Print method on this page instance.
             await JsRuntime.InvokeVoidAsync("GLOBAL.SetDotNetReference", reportViewerRef);
         }
@@ -138,6 +142,13 @@ public partial class PicklistReport
             return;
 
         await ReportViewerRef.Commands.Print.ExecuteAsync();
+    }
+
+    public async ValueTask DisposeAsync()
+    {
+        // Script stops calling Print on this page once it is gone.
+        await JsRuntime.InvokeVoidAsync("GLOBAL.SetDotNetReference", null);
+        reportViewerRef?.Dispose();
     }
 
     private void GoBackToPicklistDetail()

@@ -27,9 +27,6 @@ public partial class PicklistReport : IAsyncDisposable
     private IAccessTokenProvider TokenProvider { get; set; }
 
     [Inject]
-    private IJSRuntime JsRuntime { get; set; }
-
-    [Inject]
     private IPicklistService PicklistService { get; set; }
 
     [Inject]
@@ -37,7 +34,7 @@ public partial class PicklistReport : IAsyncDisposable
 
     private ReportViewer ReportViewerRef { get; set; }
 
-    private DotNetObjectReference<PicklistReport> reportViewerRef;
+    private DotNetObjectReference<PicklistReport> dotNetReference;
 
     private string ServiceUrl { get; set; }
 
@@ -73,9 +70,9 @@ public partial class PicklistReport : IAsyncDisposable
                 ? await PicklistService.GetPicklistDetailsAsync(picklistId)
                 : null;
 
-            reportViewerRef = DotNetObjectReference.Create(this);
+            dotNetReference = DotNetObjectReference.Create(this);
             // Lets script code call the JSInvokable Print method on this page instance.
-            await JsRuntime.InvokeVoidAsync("GLOBAL.SetDotNetReference", reportViewerRef);
+            await JSRuntime.InvokeVoidAsync("GLOBAL.SetDotNetReference", dotNetReference);
         }
         finally
         {
@@ -147,8 +144,8 @@ public partial class PicklistReport : IAsyncDisposable
     public async ValueTask DisposeAsync()
     {
         // Script stops calling Print on this page once it is gone.
-        await JsRuntime.InvokeVoidAsync("GLOBAL.SetDotNetReference", null);
-        reportViewerRef?.Dispose();
+        await JSRuntime.InvokeVoidAsync("GLOBAL.SetDotNetReference", null);
+        dotNetReference?.Dispose();
     }
 
     private void GoBackToPicklistDetail()

@@ -45,7 +45,7 @@ namespace Brimetia.Client.Tenants.Pages
         /// <summary>
         /// Read on every header render to decide whether the edit button is enabled.
         /// </summary>
-        [Inject] private IAuthorizedUserStateService _autoAuthorizedUserStateService { get; set; } = null!;
+        [Inject] private IAuthorizedUserStateService AuthorizedUserStateService { get; set; } = null!;
         /// <summary>
         /// Set by the reference capture in BuildTabs. It stays null until the tab strip has
         /// rendered, and the tab strip renders only after a model has loaded.
@@ -307,9 +307,9 @@ namespace Brimetia.Client.Tenants.Pages
         private void BuildHeaderItems(RenderTreeBuilder builder)
         {
             builder.OpenComponent<GridLayoutItem>(45);
-            builder.AddAttribute(46, "Row", (int?)1);
-            builder.AddAttribute(47, "ColumnSpan", (int?)5);
-            builder.AddAttribute(48, "Column", (int?)1);
+            builder.AddAttribute(46, "Row", 1);
+            builder.AddAttribute(47, "ColumnSpan", 5);
+            builder.AddAttribute(48, "Column", 1);
             builder.AddAttribute(49, "ChildContent", (RenderFragment)(content =>
             {
                 content.OpenElement(50, "div");
@@ -325,8 +325,8 @@ namespace Brimetia.Client.Tenants.Pages
             builder.AddMarkupContent(56, "\r\n                    ");
 
             builder.OpenComponent<GridLayoutItem>(57);
-            builder.AddAttribute(58, "Row", (int?)1);
-            builder.AddAttribute(59, "Column", (int?)6);
+            builder.AddAttribute(58, "Row", 1);
+            builder.AddAttribute(59, "Column", 6);
             builder.AddAttribute(60, "ChildContent", (RenderFragment)(content =>
             {
                 content.OpenElement(61, "div");
@@ -339,7 +339,7 @@ namespace Brimetia.Client.Tenants.Pages
                 content.AddAttribute(68, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, OnClickEditTenantButton));
                 // The button stays visible for users without EditTenantInfo but is disabled, so
                 // they cannot open the dialog.
-                content.AddAttribute(69, "Enabled", _autoAuthorizedUserStateService.HasPermission(typeof(EditTenantInfo)));
+                content.AddAttribute(69, "Enabled", AuthorizedUserStateService.HasPermission(typeof(EditTenantInfo)));
                 content.CloseComponent();
                 content.CloseElement();
             }));
@@ -434,7 +434,7 @@ namespace Brimetia.Client.Tenants.Pages
         private static void AddRowItem(RenderTreeBuilder builder, int sequence, int row, RenderFragment content)
         {
             builder.OpenComponent<GridLayoutItem>(sequence);
-            builder.AddAttribute(sequence + 1, "Row", (int?)row);
+            builder.AddAttribute(sequence + 1, "Row", row);
             builder.AddAttribute(sequence + 2, "ChildContent", content);
             builder.CloseComponent();
         }

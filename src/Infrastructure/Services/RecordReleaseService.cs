@@ -26,11 +26,11 @@ public class RecordReleaseService : IRecordReleaseService
             return [];
         }
 
-        var contactTypes = await response.Content.ReadFromJsonAsync<IEnumerable<ReleaseStatusResponse>>();
+        var releaseStatuses = await response.Content.ReadFromJsonAsync<IEnumerable<ReleaseStatusResponse>>();
 
         // The list is sorted by Name on the client, so its order does not depend on the server,
         // and it is materialized as a list.
-        return contactTypes?.OrderBy(ct => ct.Name).ToList() ?? [];
+        return releaseStatuses?.OrderBy(status => status.Name).ToList() ?? [];
     }
 
     public async Task<PagedResponse<List<RecordReleaseSummaryResponse>>> SearchRecordReleasesPagedAsync(RecordReleaseSearchRequest request)

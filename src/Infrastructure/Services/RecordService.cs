@@ -80,10 +80,10 @@ public class RecordService(HttpClient httpClient) : IRecordService
             return [];
         }
 
-        var contactTypes = await response.Content.ReadFromJsonAsync<IEnumerable<RecordStatusResponse>>();
+        var recordStatuses = await response.Content.ReadFromJsonAsync<IEnumerable<RecordStatusResponse>>();
 
         // The list is sorted by Name on the client, so its order does not depend on the server.
-        return contactTypes?.OrderBy(ct => ct.Name).ToList() ?? [];
+        return recordStatuses?.OrderBy(status => status.Name).ToList() ?? [];
     }
 
     public async Task<IEnumerable<RecordReleaseResponse>> GetRecordReleasesAsync(Guid recordId)

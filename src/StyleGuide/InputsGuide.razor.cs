@@ -14,7 +14,7 @@ public class InputsGuide : ComponentBase
 {
     /// <summary>
     /// Scope attribute name added to every plain element and inline markup tag so the component's
-    /// scoped CSS rules match them; it must equal the attribute written inside the markup strings.
+    /// scoped CSS rules match them.
     /// </summary>
     private const string CssScope = "b-t090dxahz1";
 
@@ -41,11 +41,11 @@ public class InputsGuide : ComponentBase
         builder.AddAttribute(1, "class", "inputs-guide-container");
         builder.AddAttribute(2, CssScope);
 
-        builder.AddMarkupContent(3, "<h6 b-t090dxahz1>Inputs Text</h6>\n");
+        builder.AddMarkupContent(3, $"<h6 {CssScope}>Inputs Text</h6>\n");
         AddTextBox(builder, 4, true);
         builder.AddMarkupContent(5, "\n");
         AddTextBox(builder, 6, false);
-        builder.AddMarkupContent(7, "\n<hr b-t090dxahz1>\n<h6 b-t090dxahz1>Inputs Text with field set </h6>\n");
+        builder.AddMarkupContent(7, $"\n<hr {CssScope}>\n<h6 {CssScope}>Inputs Text with field set </h6>\n");
 
         builder.OpenElement(8, "div");
         builder.AddAttribute(9, "class", "input-fieldset-container");
@@ -55,7 +55,7 @@ public class InputsGuide : ComponentBase
         builder.AddAttribute(12, "id", "test");
         builder.AddAttribute(13, "class", "fieldset-element");
         builder.AddAttribute(14, CssScope);
-        builder.AddMarkupContent(15, "<legend b-t090dxahz1>Label</legend>\n");
+        builder.AddMarkupContent(15, $"<legend {CssScope}>Label</legend>\n");
         AddTextBox(builder, 16, true);
         builder.CloseElement();
 
@@ -64,13 +64,13 @@ public class InputsGuide : ComponentBase
         builder.OpenElement(18, "fieldset");
         builder.AddAttribute(19, "class", "fieldset-element");
         builder.AddAttribute(20, CssScope);
-        builder.AddMarkupContent(21, "<legend b-t090dxahz1>Label</legend>\n");
+        builder.AddMarkupContent(21, $"<legend {CssScope}>Label</legend>\n");
         AddTextBox(builder, 22, false);
         builder.CloseElement();
 
         builder.CloseElement();
 
-        builder.AddMarkupContent(23, "\n<hr b-t090dxahz1>\n<h6 b-t090dxahz1>Combo Box</h6>\n");
+        builder.AddMarkupContent(23, $"\n<hr {CssScope}>\n<h6 {CssScope}>Combo Box</h6>\n");
 
         builder.OpenElement(24, "div");
         builder.AddAttribute(25, "class", "input-combobox");
@@ -78,7 +78,7 @@ public class InputsGuide : ComponentBase
         builder.OpenElement(27, "fieldset");
         builder.AddAttribute(28, "class", "fieldset-element");
         builder.AddAttribute(29, CssScope);
-        builder.AddMarkupContent(30, "<legend b-t090dxahz1>State</legend>\n");
+        builder.AddMarkupContent(30, $"<legend {CssScope}>State</legend>\n");
         builder.OpenComponent<TelerikComboBox<MyDdlModel, int>>(31);
         builder.AddAttribute(32, "Data", myComboData);
         builder.AddAttribute(33, "TextField", "MyTextField");
@@ -102,7 +102,7 @@ public class InputsGuide : ComponentBase
         builder.CloseElement();
         builder.CloseElement();
 
-        builder.AddMarkupContent(41, "\n<hr b-t090dxahz1>\n<h6 b-t090dxahz1>Radio button</h6>\n");
+        builder.AddMarkupContent(41, $"\n<hr {CssScope}>\n<h6 {CssScope}>Radio button</h6>\n");
 
         builder.OpenElement(42, "div");
         builder.AddAttribute(43, "class", "radio-group-container");
@@ -117,7 +117,7 @@ public class InputsGuide : ComponentBase
         AddRadioGroup(builder, 49, false);
         builder.CloseElement();
 
-        builder.AddMarkupContent(50, "\n<br b-t090dxahz1>\n<hr b-t090dxahz1>\n<h6 b-t090dxahz1>Check Box </h6>\n");
+        builder.AddMarkupContent(50, $"\n<br {CssScope}>\n<hr {CssScope}>\n<h6 {CssScope}>Check Box </h6>\n");
 
         AddCheckBox(builder, 51, true);
         builder.AddMarkupContent(52, "\n");
